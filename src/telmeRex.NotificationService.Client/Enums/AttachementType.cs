@@ -1,0 +1,8 @@
+namespace telmeRex.NotificationService.Client.Enums
+{
+    public enum AttachmentType
+    {
+        File = 0,
+        Image = 1
+    }
+}

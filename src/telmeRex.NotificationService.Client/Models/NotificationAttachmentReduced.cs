@@ -1,0 +1,10 @@
+using telmeRex.NotificationService.Client.Enums;
+
+namespace telmeRex.NotificationService.Client.Models
+{
+    public class NotificationAttachmentReduced
+    {
+        public string FileName { get; set; } = string.Empty;
+        public AttachmentType AttachType { get; set; }
+    }
+}

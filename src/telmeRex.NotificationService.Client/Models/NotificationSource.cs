@@ -1,0 +1,11 @@
+using System;
+
+namespace telmeRex.NotificationService.Client.Models
+{
+    public class NotificationSource
+    {
+        public string Service { get; set; }
+        public string Type { get; set; }
+        public string Id { get; set; }
+    }
+}
