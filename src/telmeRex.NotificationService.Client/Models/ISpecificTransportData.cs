@@ -1,0 +1,6 @@
+namespace telmeRex.NotificationService.Client.Models
+{
+    public interface ISpecificTransportData
+    {
+    }
+}
