@@ -16,7 +16,7 @@ namespace telmeRex.NotificationService.Client.Tests
 {
     public class NotificationServiceClientTests
     {
-        private static readonly SendNotificationRequest Request = SendNotificationRequest.GetBuilder()
+        private static readonly SendNotificationRequest _request = SendNotificationRequest.GetBuilder()
             .Immediate().WithNoSource().WithEmail(new EmailData { RecipientAddress = "user@example.com" }).Build();
 
         [Fact]
@@ -25,7 +25,7 @@ namespace telmeRex.NotificationService.Client.Tests
             var handler = new RecordingHandler(HttpStatusCode.OK, new ApiResult<bool> { Value = true });
             var client = new NotificationServiceClient(new HttpClient(handler) { BaseAddress = new Uri("http://service.test/") });
 
-            var result = await client.SendNotificationAsync(Request, CancellationToken.None);
+            var result = await client.SendNotificationAsync(_request, CancellationToken.None);
 
             Assert.True(result.Value);
             Assert.Equal(HttpMethod.Post, handler.Method);
@@ -42,7 +42,7 @@ namespace telmeRex.NotificationService.Client.Tests
             var client = new NotificationServiceClient(new HttpClient(handler) { BaseAddress = new Uri("http://service.test/") });
 
             var exception = await Assert.ThrowsAsync<ApiException<bool>>(
-                () => client.SendNotificationAsync(Request, CancellationToken.None));
+                () => client.SendNotificationAsync(_request, CancellationToken.None));
 
             Assert.Equal("No transport provided", exception.ApiResult.Error);
         }
